@@ -32,7 +32,7 @@ public class GameTimer : MonoBehaviour {
         }
 
         int seconds = (int)Timer1;
-        if (seconds >= 10)
+        if (seconds >= 10 && min >= 0)
         {
 
             TimerText.text =min + " :" + seconds;
